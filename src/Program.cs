@@ -23,9 +23,9 @@ internal static class Program
         // The executable's folder rather than the current directory, so the script is found
         // wherever the launcher is started from.
         string dir = AppContext.BaseDirectory;
-        string ps = Path.Combine(dir, "hacker_simulation.ps1");
+        string scriptPath = Path.Combine(dir, "hacker_simulation.ps1");
 
-        if (!File.Exists(ps))
+        if (!File.Exists(scriptPath))
         {
             Console.WriteLine();
             Console.WriteLine("ERROR: hacker_simulation.ps1 wurde nicht gefunden.");
@@ -54,7 +54,7 @@ internal static class Program
             startInfo.ArgumentList.Add("-File");
             // ArgumentList quotes each entry, so a script path with spaces still reaches -File as
             // one argument; -File takes the path that follows it.
-            startInfo.ArgumentList.Add(ps);
+            startInfo.ArgumentList.Add(scriptPath);
 
             using var process = Process.Start(startInfo)!;
             process.WaitForExit();
